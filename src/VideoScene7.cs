@@ -39,7 +39,7 @@ public class VideoScene7 : MonoBehaviour
         {
             ButtonPressed = true;
             Disable();
-            Clip_03.playbackSpeed = 1;
+            Clip_04.playbackSpeed = 1;
             Raw_04.gameObject.SetActive(true);
             
             DressButton.GetComponent<Image>().color = Color.magenta;

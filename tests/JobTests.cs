@@ -73,12 +73,14 @@ public class JobTests
     public void DressSwapsClipAndColourBackAndForth()
     {
         Start(ToDress);
-        Play("DressButton");
+        Play("DressButton", "ButtonX1");
         Assert.True(Shown("Raw_04") && !Shown("Raw_03"));
         Assert.Equal(Color.magenta, Program.scene["DressButton"].GetComponent<Image>().color);
         Play("DressButton");
         Assert.True(Shown("Raw_03") && !Shown("Raw_04"));
         Assert.Equal(Color.white, Program.scene["DressButton"].GetComponent<Image>().color);
+        Play("DressButton");
+        Assert.Equal(1, Speed("Clip_04"));
     }
 
     [Fact]
