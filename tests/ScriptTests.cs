@@ -6,8 +6,8 @@ using UnityEngine.Video;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Each job played through the host from a fresh scene; the engine's state is static, so one class.
-public class JobTests
+// Each test plays through the host from a fresh scene; the engine's state is static, so one class.
+public class ScriptTests
 {
     static readonly string[] ToDress = { "InsertButton", "3.8", "ButtonX1", "2", "ButtonX2", "2" };
 
